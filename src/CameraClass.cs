@@ -23,8 +23,8 @@ public class CameraClass : MonoBehaviour {
 			// Orbits the target about the vertical axis at 50 degrees per second (5 × 10).
 			transform.RotateAround(point,new Vector3(0,5,0),5 * Time.deltaTime * speedMod);
 		}
-		// LevelCompleted clears RotateAroundCheck at the same moment, so control returns to
-		// BikeCamera.
+		// LevelCompleted clears RotateAroundCheck at the same moment and turns BikeCamera back on
+		// itself, since GameManager may clear isLevelCompleted before this Update sees it.
 		if(StaticVariables.isLevelCompleted)
 			GetComponent<BikeCamera>().enabled = true;
 	}

@@ -72,6 +72,7 @@ public class CollisionManager : MonoBehaviour {
 	{
 		StaticVariables.isLevelCompleted = true;
 		StaticVariables.RotateAroundCheck = false;
+		bikeCam.enabled = true;
 	}
 	public void gameOver()
 	{

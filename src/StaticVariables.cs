@@ -13,6 +13,7 @@ public class StaticVariables : MonoBehaviour {
 	 public static bool RotateAroundCheck;
 	public static bool isAnimation;
 	 public static int PointValue;
+	public static int CoinCollected;
 
 
 
