@@ -327,10 +327,10 @@ public class GameManager : MonoBehaviour
                 Player.transform.rotation = LevelPositions[StaticVariables.Levelid - 2].transform.rotation;
                 Level15Intialize();
                 break;
-            // Level 16 does not move the player, so it starts from the scene's own placement, and
-            // that array slot is never read here.
             case 16:
                 StaticVariables.targetTime = 150;
+                Player.transform.position = LevelPositions[StaticVariables.Levelid - 2].transform.position;
+                Player.transform.rotation = LevelPositions[StaticVariables.Levelid - 2].transform.rotation;
                 Level16Intialize();
                 break;
             case 17:

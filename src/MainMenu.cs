@@ -99,6 +99,7 @@ public class MainMenu : MonoBehaviour {
 		fb.SetActive (false);
 		moreapps.SetActive (false);
 		dialogexit.SetActive (true);
+		Exitadd=true;
 	}
 	
 	public void Yes(){

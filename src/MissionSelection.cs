@@ -37,11 +37,11 @@ public class MissionSelection : MonoBehaviour {
 
 		Time.timeScale =1f;
 
-		// MissionCheck is static, so on the first visit per app session this overwrites any saved
-		// mission count with 1.
+		// MissionCheck is static, so on the first visit per app session this seeds the saved
+		// mission count with at least 1, keeping missions unlocked before.
 		if (StaticVariables.MissionCheck == true) {
 			
-			PlayerPrefs.SetInt ("UnlockedMissions", 1);
+			PlayerPrefs.SetInt ("UnlockedMissions", Mathf.Max (1, PlayerPrefs.GetInt ("UnlockedMissions")));
 			StaticVariables.MissionCheck=false;
 		}
 
@@ -122,11 +122,11 @@ public class MissionSelection : MonoBehaviour {
 			return;
 		}
 		
-		// Writes UnlockedLevel1 = 1 only on the first pick per app session; later picks keep the
-		// saved value.
+		// Seeds UnlockedLevel1 with at least 1 only on the first pick per app session; saved
+		// progress is kept.
 		if (oneTimeMission1 == true) {
 			oneTimeMission1=false;
-			PlayerPrefs.SetInt ("UnlockedLevel1", 1);
+			PlayerPrefs.SetInt ("UnlockedLevel1", Mathf.Max (1, PlayerPrefs.GetInt ("UnlockedLevel1")));
 		}
 		
 		
@@ -150,10 +150,10 @@ public class MissionSelection : MonoBehaviour {
 			return;
 		}
 
-		// Writes UnlockedLevel2 = 1 only on the first pick per app session.
+		// Seeds UnlockedLevel2 with at least 1 only on the first pick per app session.
 		if (oneTimeMission2 == true) {
 			oneTimeMission2=false;
-			PlayerPrefs.SetInt ("UnlockedLevel2", 1);
+			PlayerPrefs.SetInt ("UnlockedLevel2", Mathf.Max (1, PlayerPrefs.GetInt ("UnlockedLevel2")));
 		}
 		
 
@@ -177,10 +177,10 @@ public class MissionSelection : MonoBehaviour {
 			return;
 		}
 		
-		// Writes UnlockedLevel3 = 1 only on the first pick per app session.
+		// Seeds UnlockedLevel3 with at least 1 only on the first pick per app session.
 		if (oneTimeMission3 == true) {
 			oneTimeMission3=false;
-			PlayerPrefs.SetInt ("UnlockedLevel3", 1);
+			PlayerPrefs.SetInt ("UnlockedLevel3", Mathf.Max (1, PlayerPrefs.GetInt ("UnlockedLevel3")));
 		}
 		
 		
@@ -207,10 +207,10 @@ public class MissionSelection : MonoBehaviour {
 			return;
 		}
 		
-		// Writes UnlockedLevel4 = 1 only on the first pick per app session.
+		// Seeds UnlockedLevel4 with at least 1 only on the first pick per app session.
 		if (oneTimeMission4 == true) {
 			oneTimeMission4=false;
-			PlayerPrefs.SetInt ("UnlockedLevel4", 1);
+			PlayerPrefs.SetInt ("UnlockedLevel4", Mathf.Max (1, PlayerPrefs.GetInt ("UnlockedLevel4")));
 		}
 		
 		

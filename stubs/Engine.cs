@@ -1,4 +1,4 @@
-// Stands in for Unity, which can't be had here: time, input, preferences, the application, sound,
+// Stands in for Unity, which can't be had here: time, maths, input, preferences, the application, sound,
 // particles, colliders and the UI pieces that src/ calls, each writing a line where a player would
 // see or hear something.
 using System;
@@ -13,6 +13,10 @@ namespace UnityEngine {
 		public static float timeScale = 1f;
 		/// <summary>Scaled time since the app run began.</summary>
 		public static float time { get; internal set; }
+	}
+
+	public static class Mathf {
+		public static int Max(int a, int b) => Math.Max(a, b);
 	}
 
 	public enum KeyCode { Escape }

@@ -108,6 +108,10 @@ public class JobTests : Game {
 		Run("click Next", "click LevelTwo");
 		Assert.Equal(Obj("Start2").transform.position, Obj("Player").transform.position);
 		Assert.Equal(Obj("Start2").transform.rotation, Obj("Player").transform.rotation);
+		PlayerPrefs.SetInt("UnlockedMissions", 4);
+		Run("click BacktoMainMenu", "click Play", "click MissionFour", "click LevelOne");
+		Assert.Equal(16, StaticVariables.Levelid);
+		Assert.Equal(Obj("Start16").transform.position, Obj("Player").transform.position);
 	}
 
 	[Fact]

@@ -35,17 +35,14 @@ public class RuleTests : Game {
 	}
 
 	[Fact]
-	public void FirstRunSeedsAreWrittenOnlyOnTheFirstVisitOfARun() {
+	public void FirstRunSeedsKeepSavedProgressAndCoinsAreZeroedOnlyOnTheFirstLevelOfARun() {
 		PlayerPrefs.SetInt("UnlockedMissions", 3);
-		Run("click Play");
-		Assert.Equal(1, PlayerPrefs.GetInt("UnlockedMissions"));
-		PlayerPrefs.SetInt("UnlockedMissions", 2);
-		Run("click backbtnfun", "click Play");
-		Assert.False(Shown("Mission2Lock"));
-		Run("click MissionOne");
-		Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevel1"));
 		PlayerPrefs.SetInt("UnlockedLevel1", 3);
-		Run("click backbtnfun", "click MissionOne");
+		Run("click Play");
+		Assert.Equal(3, PlayerPrefs.GetInt("UnlockedMissions"));
+		Assert.False(Shown("Mission3Lock"));
+		Run("click MissionOne");
+		Assert.Equal(3, PlayerPrefs.GetInt("UnlockedLevel1"));
 		Assert.False(Shown("Level3Lock"));
 		Run("click LevelOne");
 		PlayerPrefs.SetInt("Coins", 70);
