@@ -47,14 +47,13 @@ public class LevelSelection1 : MonoBehaviour
 
     }
 
-    #region Level Macros
     /// <summary>
-    /// 0 / 4 is integer division and gives 0, so the wait is zero seconds and the load follows
-    /// shortly after the loading image is shown. The level scene is build index 6.
+    /// The wait is zero seconds, so the load follows shortly after the loading image is shown. The
+    /// level scene is build index 6.
     /// </summary>
     IEnumerator Loading()
     {
-        yield return new WaitForSeconds(0 / 4);
+        yield return new WaitForSeconds(0.0f);
         Application.LoadLevel(6);
     }
 
@@ -115,8 +114,6 @@ public class LevelSelection1 : MonoBehaviour
         loadingIMG.SetActive(true);
         StartCoroutine(Loading());
     }
-
-    #endregion
 
     /// <summary>
     /// This goes back by build index 1, not by scene name.
