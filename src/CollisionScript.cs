@@ -11,7 +11,7 @@ public class CollisionScript : MonoBehaviour
 		private void OnCollisionStay (Collision col)
 		{
 				if (col.transform.tag.Equals ("Checkpoint")) {
-						base.gameObject.SetActive (false);
+						gameObject.SetActive (false);
 				}
 		}
 }
