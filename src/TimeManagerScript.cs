@@ -16,47 +16,27 @@ public class TimeManagerScript : MonoBehaviour {
 	void Update () {
 		// Uses scaled frame time, so the countdown stops while Time.timeScale is 0.
 		StaticVariables.targetTime -= Time.deltaTime;
-		string tempTime = ToHourseMinutesSeconds (StaticVariables.targetTime );
-		TimeText.text = tempTime;
+		TimeText.text = ToHourseMinutesSeconds (StaticVariables.targetTime );
 
 	}
 
 	string  ToHourseMinutesSeconds( float seconds )
 	{
 		float Seconds = seconds % 60;
-		float Fractions = Seconds * 1000;
-		Fractions %= 100;
 		
 		int minutes = (int) seconds / 60; //Divide the seconds by 60 as there are 60 seconds in 1 minute.
 		
-		int hr = (int) minutes / 60;
-
-		string formatString = " ";
-		
-		 formatString = ":";
-
-
-
-		
 		// Example: 125.7 seconds gives minutes 2 and Seconds 5.7, shown as "02:05".
-		return ToDualDigit(minutes) + formatString + ToDualDigit((int) Seconds);
+		return ToDualDigit(minutes) + ":" + ToDualDigit((int) Seconds);
 
 	}
 	string  ToMinutesSeconds( float seconds )
 	{
 		
 		float Seconds = seconds % 60;
-		float Fractions = Seconds * 1000;
-		Fractions %= 100;
 		
 		int minutes = (int) seconds / 60; //Divide the seconds by 60 as there are 60 seconds in 1 minute.
 		
-		int hr = (int) minutes / 60;
-
-		string formatString = " ";       
-		
-		formatString = ":";
-
 		// Whole minutes drop the seconds part, so 120 seconds reads "02Minutes".
 		if(ToDualDigit((int) Seconds) !="00")
 			return	
