@@ -113,12 +113,12 @@ public class MissionSelection : MonoBehaviour {
 	public void MissionOne(){
 		
 		
-		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedMissions");
+		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		// The sound plays before the lock check, so locked missions still give feedback.
 		GetComponent<AudioSource> ().PlayOneShot (buttonSound);
 	
 		
-		if(unlockedLevels < 1){
+		if(unlockedMissions < 1){
 			return;
 		}
 		
@@ -143,10 +143,10 @@ public class MissionSelection : MonoBehaviour {
 	public void MissionTwo(){
 		
 		
-		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedMissions");
+		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		this.unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevels");
 		
-		if(unlockedLevels < 2){
+		if(unlockedMissions < 2){
 			return;
 		}
 
@@ -168,12 +168,12 @@ public class MissionSelection : MonoBehaviour {
 	public void MissionThree(){
 		
 		
-		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedMissions");
+		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		this.unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevels");
 		
 		GetComponent<AudioSource> ().PlayOneShot (buttonSound);
 		
-		if(unlockedLevels < 3){
+		if(unlockedMissions < 3){
 			return;
 		}
 		
@@ -198,12 +198,12 @@ public class MissionSelection : MonoBehaviour {
 	public void MissionFour(){
 		
 		
-		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedMissions");
+		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		this.unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevels");
 		
 		GetComponent<AudioSource> ().PlayOneShot (buttonSound);
 		
-		if(unlockedLevels < 4){
+		if(unlockedMissions < 4){
 			return;
 		}
 		
