@@ -60,7 +60,6 @@ public class LevelSelection1 : MonoBehaviour
     public void LevelOne()
     {
         int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevel1");
-        int UnlockedMissions = PlayerPrefs.GetInt("UnlockedMissions");
         // This repeats the lock check for calls that bypass the disabled button. The five handlers
         // differ only in the threshold and the Levelid they set.
         if (unlockedLevels < 1) { return; }
@@ -73,7 +72,6 @@ public class LevelSelection1 : MonoBehaviour
     public void LevelTwo()
     {
         int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevel1");
-        int UnlockedMissions = PlayerPrefs.GetInt("UnlockedMissions");
         if (unlockedLevels < 2) { return; }
         this.GetComponent<AudioSource>().PlayOneShot(buttonSound);
         StaticVariables.Levelid = 2;
@@ -84,7 +82,6 @@ public class LevelSelection1 : MonoBehaviour
     public void LevelThree()
     {
         int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevel1");
-        int UnlockedMissions = PlayerPrefs.GetInt("UnlockedMissions");
         if (unlockedLevels < 3) { return; }
         this.GetComponent<AudioSource>().PlayOneShot(buttonSound);
         StaticVariables.Levelid = 3;
@@ -96,7 +93,6 @@ public class LevelSelection1 : MonoBehaviour
     public void LevelFour()
     {
         int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevel1");
-        int UnlockedMissions = PlayerPrefs.GetInt("UnlockedMissions");
         if (unlockedLevels < 4) { return; }
         this.GetComponent<AudioSource>().PlayOneShot(buttonSound);
         StaticVariables.Levelid = 4;
@@ -107,7 +103,6 @@ public class LevelSelection1 : MonoBehaviour
     public void LevelFive()
     {
         int unlockedLevels = PlayerPrefs.GetInt("UnlockedLevel1");
-        int UnlockedMissions = PlayerPrefs.GetInt("UnlockedMissions");
         if (unlockedLevels < 5) { return; }
         this.GetComponent<AudioSource>().PlayOneShot(buttonSound);
         StaticVariables.Levelid = 5;

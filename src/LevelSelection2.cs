@@ -81,8 +81,6 @@ public class LevelSelection2 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel2");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		// Clicks on levels past the saved unlock count do nothing.
 		if(unlockedLevels < 1){
@@ -104,8 +102,6 @@ public class LevelSelection2 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel2");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		if(unlockedLevels < 2){
 			return;
@@ -124,8 +120,6 @@ public class LevelSelection2 : MonoBehaviour {
 		
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel2");
-		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		
 		
 		if(unlockedLevels < 3){
@@ -146,8 +140,6 @@ public class LevelSelection2 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel2");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		if(unlockedLevels < 4){
 			return;
@@ -166,8 +158,6 @@ public class LevelSelection2 : MonoBehaviour {
 		
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel2");
-		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		
 		
 		if(unlockedLevels < 4){

@@ -78,8 +78,6 @@ public class LevelSelection3 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel3");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		// Clicks on levels past the saved unlock count do nothing.
 		if(unlockedLevels < 1){
@@ -102,8 +100,6 @@ public class LevelSelection3 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel3");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		if(unlockedLevels < 2){
 			return;
@@ -123,8 +119,6 @@ public class LevelSelection3 : MonoBehaviour {
 		
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel3");
-		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		
 		
 		if(unlockedLevels < 3){
@@ -146,8 +140,6 @@ public class LevelSelection3 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel3");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		if(unlockedLevels < 4){
 			return;
@@ -165,8 +157,6 @@ public class LevelSelection3 : MonoBehaviour {
 		
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel3");
-		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		
 		
 		if(unlockedLevels < 4){

@@ -85,8 +85,6 @@ public class LevelSelection4 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel4");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		// Clicks on levels past the saved unlock count do nothing.
 		if(unlockedLevels < 1){
@@ -109,8 +107,6 @@ public class LevelSelection4 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel4");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		if(unlockedLevels < 2){
 			return;
@@ -130,8 +126,6 @@ public class LevelSelection4 : MonoBehaviour {
 		
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel4");
-		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		
 		
 		if(unlockedLevels < 3){
@@ -153,8 +147,6 @@ public class LevelSelection4 : MonoBehaviour {
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel4");
 		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
-		
 		
 		if(unlockedLevels < 4){
 			return;
@@ -172,8 +164,6 @@ public class LevelSelection4 : MonoBehaviour {
 		
 		
 		int unlockedLevels=PlayerPrefs.GetInt ("UnlockedLevel4");
-		
-		int unlockedMissions=PlayerPrefs.GetInt ("UnlockedMissions");
 		
 		
 		if(unlockedLevels < 4){
