@@ -139,7 +139,7 @@ public class GameManager : MonoBehaviour
                 // At five unlocked levels, clearing any level of the mission marks it finished for
                 // Next. UnlockedMissions only rises when it equals this mission, so replaying an
                 // older mission cannot skip ahead.
-                if(PlayerPrefs.GetInt("UnlockedLevel1") == 5)
+                if(PlayerPrefs.GetInt("UnlockedLevel1") == StaticVariables.MaxLevels)
                 {
                     Missionincrement = true;
                     if(PlayerPrefs.GetInt("UnlockedMissions") == 1)
@@ -147,7 +147,7 @@ public class GameManager : MonoBehaviour
                         PlayerPrefs.SetInt("UnlockedMissions", PlayerPrefs.GetInt("UnlockedMissions") + 1 );
                     }
                 }
-                else if (PlayerPrefs.GetInt("UnlockedLevel1") < 5 && StaticVariables.Levelid >= PlayerPrefs.GetInt("UnlockedLevel1"))
+                else if (PlayerPrefs.GetInt("UnlockedLevel1") < StaticVariables.MaxLevels && StaticVariables.Levelid >= PlayerPrefs.GetInt("UnlockedLevel1"))
                 {
                     PlayerPrefs.SetInt("UnlockedLevel1", PlayerPrefs.GetInt("UnlockedLevel1") + 1);
                 }
@@ -155,7 +155,7 @@ public class GameManager : MonoBehaviour
             // Mission 2 follows the same rule with Levelid-5 and UnlockedLevel2.
             if (PlayerPrefs.GetInt("Mission") == 2)
             {
-                if(PlayerPrefs.GetInt("UnlockedLevel2") == 5)
+                if(PlayerPrefs.GetInt("UnlockedLevel2") == StaticVariables.MaxLevels)
                 {
                     Missionincrement2 = true;
                     if(PlayerPrefs.GetInt("UnlockedMissions") == 2)
@@ -163,7 +163,7 @@ public class GameManager : MonoBehaviour
                         PlayerPrefs.SetInt("UnlockedMissions", PlayerPrefs.GetInt("UnlockedMissions") + 1 );
                     }
                 }
-                else if (PlayerPrefs.GetInt("UnlockedLevel2") < 5 && StaticVariables.Levelid-5 >= PlayerPrefs.GetInt("UnlockedLevel2"))
+                else if (PlayerPrefs.GetInt("UnlockedLevel2") < StaticVariables.MaxLevels && StaticVariables.Levelid-5 >= PlayerPrefs.GetInt("UnlockedLevel2"))
                 {
                     PlayerPrefs.SetInt("UnlockedLevel2", PlayerPrefs.GetInt("UnlockedLevel2") + 1);
                 }
@@ -171,7 +171,7 @@ public class GameManager : MonoBehaviour
             // Mission 3 follows the same rule with Levelid-10 and UnlockedLevel3.
             if (PlayerPrefs.GetInt("Mission") == 3)
             {
-                if(PlayerPrefs.GetInt("UnlockedLevel3") == 5)
+                if(PlayerPrefs.GetInt("UnlockedLevel3") == StaticVariables.MaxLevels)
                 {
                     Missionincrement3 = true;
                     if(PlayerPrefs.GetInt("UnlockedMissions") == 3)
@@ -179,7 +179,7 @@ public class GameManager : MonoBehaviour
                         PlayerPrefs.SetInt("UnlockedMissions", PlayerPrefs.GetInt("UnlockedMissions") + 1 );
                     }
                 }
-                else if (PlayerPrefs.GetInt("UnlockedLevel3") < 5 && StaticVariables.Levelid-10 >= PlayerPrefs.GetInt("UnlockedLevel3"))
+                else if (PlayerPrefs.GetInt("UnlockedLevel3") < StaticVariables.MaxLevels && StaticVariables.Levelid-10 >= PlayerPrefs.GetInt("UnlockedLevel3"))
                 {
                     PlayerPrefs.SetInt("UnlockedLevel3", PlayerPrefs.GetInt("UnlockedLevel3") + 1);
                 }
@@ -187,14 +187,14 @@ public class GameManager : MonoBehaviour
             // Mission 4 follows the same pattern with Levelid-15 and UnlockedLevel4.
             if (PlayerPrefs.GetInt("Mission") == 4)
             {
-                if(PlayerPrefs.GetInt("UnlockedLevel4") == 5)
+                if(PlayerPrefs.GetInt("UnlockedLevel4") == StaticVariables.MaxLevels)
                 {
                     Missionincrement4 = true;
                     if(PlayerPrefs.GetInt("UnlockedMissions") == 4)
                     {
                     }
                 }
-                else if (PlayerPrefs.GetInt("UnlockedLevel4") < 5 && StaticVariables.Levelid-15 >= PlayerPrefs.GetInt("UnlockedLevel4"))
+                else if (PlayerPrefs.GetInt("UnlockedLevel4") < StaticVariables.MaxLevels && StaticVariables.Levelid-15 >= PlayerPrefs.GetInt("UnlockedLevel4"))
                 {
                     PlayerPrefs.SetInt("UnlockedLevel4", PlayerPrefs.GetInt("UnlockedLevel4") + 1);
                 }
@@ -762,7 +762,7 @@ public class GameManager : MonoBehaviour
     public void Next()
     {
         audio.PlayOneShot(ButtonSound);
-        if(PlayerPrefs.GetInt("UnlockedLevel1") == 5 && Missionincrement == true)
+        if(PlayerPrefs.GetInt("UnlockedLevel1") == StaticVariables.MaxLevels && Missionincrement == true)
         {
             Application.LoadLevel("MissionSelection");
         }
@@ -770,7 +770,7 @@ public class GameManager : MonoBehaviour
         {
             Application.LoadLevel("LevelSelection1");
         }
-        if(PlayerPrefs.GetInt("UnlockedLevel2") == 5 && Missionincrement2 == true)
+        if(PlayerPrefs.GetInt("UnlockedLevel2") == StaticVariables.MaxLevels && Missionincrement2 == true)
         {
             Application.LoadLevel("MissionSelection");
         }
@@ -778,7 +778,7 @@ public class GameManager : MonoBehaviour
         {
             Application.LoadLevel("LevelSelection2");
         }
-        if(PlayerPrefs.GetInt("UnlockedLevel3") == 5 && Missionincrement3 == true)
+        if(PlayerPrefs.GetInt("UnlockedLevel3") == StaticVariables.MaxLevels && Missionincrement3 == true)
         {
             Application.LoadLevel("MissionSelection");
         }
@@ -786,7 +786,7 @@ public class GameManager : MonoBehaviour
         {
             Application.LoadLevel("LevelSelection3");
         }
-        if(PlayerPrefs.GetInt("UnlockedLevel4") == 5 && Missionincrement4 == true)
+        if(PlayerPrefs.GetInt("UnlockedLevel4") == StaticVariables.MaxLevels && Missionincrement4 == true)
         {
             Application.LoadLevel("MissionSelection");
         }
