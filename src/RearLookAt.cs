@@ -8,7 +8,6 @@ public class RearLookAt : MonoBehaviour {
 	void Update () {
 		// Direction points from the target toward this camera, so it faces away from the target.
 		Vector3 fwd = (transform.localPosition - target.localPosition);
-		Quaternion newRotation = Quaternion.LookRotation(fwd + position);
-		transform.localRotation = newRotation;
+		transform.localRotation = Quaternion.LookRotation(fwd + position);
 	}
 }
